@@ -646,10 +646,8 @@ public class GameManager : MonoBehaviour
 		// totalCash is never reset here, so each run of this coroutine adds another 500 on top of
 		// what is already held before saving.
 		totalCash += 500;
-		// The read default is totalCash itself, so with no saved key the stored total becomes 2 ×
-		// totalCash; with a saved value it is saved + totalCash. Example: totalCash 0 on entry
-		// gives 500, so a first save writes 1000 and a save of 3000 becomes 3500.
-		PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash",totalCash)+totalCash);
+		// The saved total becomes saved + totalCash, so a save of 3000 becomes 3500.
+		PlayerPrefs.SetInt("totalcash",PlayerPrefs.GetInt("totalcash")+totalCash);
 
 		if (global::mainmenu.assault) {
 				if (global::mainmenu.LeveltoLoad == 0) {

@@ -23,7 +23,7 @@ public class LevelLockUnlock : MonoBehaviour
         // Keys follow "level" + mode + number 1 to 9. GetInt returns 0 for an absent key, so
         // unsaved levels stay locked. Only the value exactly 1 unlocks a level.
         if (PlayerPrefs.GetInt("levelassault1") == 1) {
-            as1.GetComponent<Button> ().enabled = true; 
+            as1.GetComponent<Button> ().interactable = true; 
         ;}
         if (PlayerPrefs.GetInt("levelassault2") == 1)
         { as2.GetComponent<Button>().interactable = true; }

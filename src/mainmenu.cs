@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// unlocks in PlayerPrefs, and sets static mode, level and gun choices that persist into the next
 /// scene.
 /// </summary>
-public class mainmenu_1 : MonoBehaviour
+public class mainmenu : MonoBehaviour
 {
 	public GameObject graphicsLevel;
 
@@ -70,9 +70,9 @@ public class mainmenu_1 : MonoBehaviour
 
 	public GameObject musicOff;
 
-	private bool issound;
+	private bool issound = true;
 
-	private bool ismusic;
+	private bool ismusic = true;
 
 	public GameObject musicSource;
 
@@ -230,10 +230,9 @@ public class mainmenu_1 : MonoBehaviour
 		// The saved cash is added to any amount already set in the Inspector, so a nonzero
 		// Inspector value is added on every start.
 		totalCash = PlayerPrefs.GetInt("totalcash") + totalCash;
-		// These calls run after the branch above, so the main panel and main camera always end up
-		// active, even when isnext is set.
+		// These calls run after the branch above, so the shop is closed and the main canvas and
+		// camera end up active whether or not isnext is set.
 		shoppanel.SetActive(value: false);
-		mainPanel.SetActive(value: true);
 		shopCanvas.SetActive(value: false);
 		shopCam.SetActive(value: false);
 		mainCanvas.SetActive(value: true);
@@ -335,7 +334,7 @@ public class mainmenu_1 : MonoBehaviour
 		if (Btnname == "selectshop")
 		{
 			// Equips the assault gun currently shown in the shop carousel.
-			gunSelected = index;
+			assaultGunno = index;
 			shoppanel.SetActive(value: false);
 			mainPanel.SetActive(value: true);
 			shopCanvas.SetActive(value: false);
@@ -614,8 +613,8 @@ public class mainmenu_1 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Pauses or resumes every sound through the AudioListener; issound starts false, so the first
-	/// press mutes.
+	/// Pauses or resumes every sound through the AudioListener; issound starts true, as sound is
+	/// on, so the first press mutes.
 	/// </summary>
 	public void sound()
 	{
@@ -635,7 +634,8 @@ public class mainmenu_1 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// ismusic starts false, so the first press turns the music off by disabling its GameObject.
+	/// ismusic starts true, as music is on, so the first press turns the music off by disabling its
+	/// GameObject.
 	/// </summary>
 	public void music()
 	{
@@ -700,6 +700,7 @@ public class mainmenu_1 : MonoBehaviour
 			selectButton.SetActive(value: true);
 			Equiped.SetActive(value: true);
 			print("index 0 is gonig" + index);
+			return;
 		}
 		// Unlocks are saved per slot as "unlock" + index, for example "unlock2".
 		if (PlayerPrefs.GetInt("unlock" + index) == 1)
@@ -842,6 +843,7 @@ public class mainmenu_1 : MonoBehaviour
 			buyButtonsnip.SetActive(value: false);
 			selectButtonsnip.SetActive(value: true);
 			Equiped.SetActive(value: true);
+			return;
 		}
 		if (PlayerPrefs.GetInt("unlocksnip" + indexSnip) == 1)
 		{
@@ -936,6 +938,7 @@ public class mainmenu_1 : MonoBehaviour
 			buyButtonbreach.SetActive(value: false);
 			selectButtonbreach.SetActive(value: true);
 			Equiped.SetActive(value: true);
+			return;
 		}
 		if (PlayerPrefs.GetInt("unlockbreach" + indexbreach) == 1)
 		{
