@@ -160,7 +160,7 @@ public class JobTests : PlayerTest
 		Save("unlock2=1\n");
 		string view = Views(Menu("set mainmenu assaultGunno 3", "click mainmenu modeSelect 0", "click mainmenu SelectLevel 2", "click mainmenu LetsKill", "show"))[0];
 		Assert.Equal(new[] { "getLevelAssault", "getLevelAssault2" }, view.Split('\n').Select(line => line.Trim()).Where(line => line.StartsWith("getLevel") || line.StartsWith("getSide")));
-		Assert.Equal(Line(view, "levelpos3").Split(" at ")[1], Line(view, "Player").Split(" at ")[1]);
+		Assert.Equal(At(view, "levelpos3"), At(view, "Player"));
 		Shown(view, "AK47Button", "M4Button", "M4_body", "M4_mag");
 		Hidden(view, "pistolButton", "acr_body", "acr_mag", "pickUpButton", "FadePanel", "infoPanel", "SniperPanel");
 	}

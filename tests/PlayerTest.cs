@@ -62,6 +62,11 @@ public abstract class PlayerTest : IDisposable
 	/// </summary>
 	protected static string Line(string view, string name) => view.Split('\n').Select(line => line.Trim()).FirstOrDefault(line => line == name || line.StartsWith(name + " "));
 
+	/// <summary>
+	/// Where an object of a view stands.
+	/// </summary>
+	protected static string At(string view, string name) => Line(view, name).Split(" at ")[1];
+
 	protected static void Shown(string view, params string[] names)
 	{
 		Assert.All(names, name => Assert.NotNull(Line(view, name)));

@@ -34,19 +34,19 @@ public class RuleTests : PlayerTest
 			"set mainmenu Breach false", "set mainmenu sidemissions true", "set mainmenu LeveltoLoad 32", "click GameManager Restart", "show"));
 		Shown(views[0], "getLevelAssault0", "FadePanel", "pickUpButton");
 		Hidden(views[0], "AK47Button", "infoPanel");
-		Assert.Equal(Line(views[0], "levelpos").Split(" at ")[1], Line(views[0], "Player").Split(" at ")[1]);
+		Assert.Equal(At(views[0], "levelpos"), At(views[0], "Player"));
 		Hidden(views[1], "FadePanel");
 		Assert.StartsWith("InfoText \"You have been Crashed", Line(views[1], "InfoText"));
 		Shown(views[2], "getLevelSniper1", "SniperPanel", "svdBody");
 		Hidden(views[2], "pistolButton", "AK47Button", "M4Button", "BarretBody");
 		Assert.Equal("ak47Body (hidden)", Line(views[2], "ak47Body"));
-		Assert.Equal(Line(views[2], "levelpos12").Split(" at ")[1], Line(views[2], "Player").Split(" at ")[1]);
+		Assert.Equal(At(views[2], "levelpos12"), At(views[2], "Player"));
 		Shown(views[3], "getLevelBreach5", "csbody");
 		Hidden(views[3], "infoPanel");
 		Assert.Equal("shotgunBody (hidden)", Line(views[3], "shotgunBody"));
-		Assert.Equal(Line(views[3], "levelpos26").Split(" at ")[1], Line(views[3], "Player").Split(" at ")[1]);
+		Assert.Equal(At(views[3], "levelpos26"), At(views[3], "Player"));
 		Shown(views[4], "getSideMissions1", "AK47Button", "pistolButton", "M4Button", "infoPanel");
-		Assert.Equal(Line(views[4], "levelposTerrorist").Split(" at ")[1], Line(views[4], "Player").Split(" at ")[1]);
+		Assert.Equal(At(views[4], "levelposTerrorist"), At(views[4], "Player"));
 	}
 
 	[Theory]
