@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 /// <summary>
@@ -56,17 +57,12 @@ public class RuleTests : PlayerTest
 	public void Carousel_StopsAtItsEndsAndBuysNothingWithoutCash(string category, string step, string buy, string guns, string suffix, string price, int count)
 	{
 		Save("totalcash=100\n");
-		string[] commands = { "click mainmenu UI_Buttons shop", "click mainmenu ShopItems " + category };
-		for (int i = 1; i < count; i++)
-		{
-			commands = [.. commands, $"click mainmenu {step} next"];
-		}
-		commands = [.. commands, "click mainmenu " + buy, "wait 0.1", "show", "click mainmenu OkayNoCash"];
-		for (int i = 1; i < count; i++)
-		{
-			commands = [.. commands, $"click mainmenu {step} prev"];
-		}
-		string[] views = Views(Menu([.. commands, "show"]));
+		string[] views = Views(Menu([
+			"click mainmenu UI_Buttons shop", "click mainmenu ShopItems " + category,
+			.. Enumerable.Repeat($"click mainmenu {step} next", count - 1),
+			"click mainmenu " + buy, "wait 0.1", "show", "click mainmenu OkayNoCash",
+			.. Enumerable.Repeat($"click mainmenu {step} prev", count - 1),
+			"show"]));
 		Shown(views[0], guns + (count - 1), "prevButton" + suffix, "buyButton" + suffix, "noCash");
 		Hidden(views[0], "nextButton" + suffix, "selectButton" + suffix);
 		Assert.Equal("CashText \"100$\"", Line(views[0], "CashText"));
