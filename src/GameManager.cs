@@ -586,15 +586,15 @@ public class GameManager : MonoBehaviour
 		SniperPanel.SetActive (false);
 	}
 	/// <summary>
-	/// Each call flips the paused state; the banner is requested 0.5 s later through Invoke, which
-	/// uses scaled time, so with timeScale 0 it runs only once time starts again.
+	/// Each call flips the paused state; the pause ads and banner are requested at once, as an
+	/// Invoke waits on scaled time, which stands still at timeScale 0.
 	/// </summary>
 	public void Pause()
 	{
 		ispause = !ispause;
 		if (ispause) {
 				PausePanel.SetActive (true);
-				Invoke ("pauseAds", 0.5f);
+				pauseAds ();
 			Time.timeScale = 0;
 
 		}

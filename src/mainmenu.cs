@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -14,8 +13,7 @@ public class mainmenu : MonoBehaviour
 	public GameObject graphicsLevel;
 
 	/// <summary>
-	/// Never assigned here, so it stays 0 and every SetQualityLevel call below resolves to quality
-	/// level 0.
+	/// The quality choice, 0 to 2, that the SetQualityLevel calls below map to a quality level.
 	/// </summary>
 	private int graphics;
 
@@ -237,18 +235,21 @@ public class mainmenu : MonoBehaviour
 		shopCam.SetActive(value: false);
 		mainCanvas.SetActive(value: true);
 		mainCam.SetActive(value: true);
-		// The three quality flags are checked in order and none is ever cleared, so the last one
-		// set to 1 decides the final level.
+		// graphicsInit keeps only the chosen one of the three quality flags set, so at most one
+		// of these applies.
 		if (PlayerPrefs.GetInt("quality0") == 1)
 		{
+			graphics = 0;
 			QualitySettings.SetQualityLevel((graphics == 0) ? 0 : ((graphics == 1) ? 2 : 5));
 		}
 		if (PlayerPrefs.GetInt("quality1") == 1)
 		{
+			graphics = 1;
 			QualitySettings.SetQualityLevel((graphics == 0) ? 0 : ((graphics == 1) ? 3 : 5));
 		}
 		if (PlayerPrefs.GetInt("quality2") == 1)
 		{
+			graphics = 2;
 			QualitySettings.SetQualityLevel((graphics == 0) ? 0 : ((graphics == 1) ? 4 : 5));
 		}
 		_ads_manager.Instance.HideBanner();
@@ -285,10 +286,14 @@ public class mainmenu : MonoBehaviour
 
 	/// <summary>
 	/// Called from the settings buttons with 0, 1 or 2; it saves a flag so Start can apply the same
-	/// level on the next launch.
+	/// level on the next launch, and clears the flags of the other choices.
 	/// </summary>
 	public void graphicsInit(int qualityno)
 	{
+		graphics = qualityno;
+		PlayerPrefs.SetInt("quality0", 0);
+		PlayerPrefs.SetInt("quality1", 0);
+		PlayerPrefs.SetInt("quality2", 0);
 		if (qualityno == 0)
 		{
 			PlayerPrefs.SetInt("quality0", 1);
@@ -354,7 +359,8 @@ public class mainmenu : MonoBehaviour
 			levelselectionAssault.SetActive(value: false);
 			shoppanel.SetActive(value: false);
 			loadingpanel.SetActive(value: true);
-			Invoke("inter", 0.5f);
+			// Shown at once: the scene load below ends this menu, and its pending Invokes with it.
+			inter();
 			// Loads the scene that comes right after this menu in the build order.
 			Application.LoadLevel(Application.loadedLevel + 1);
 		}
@@ -394,8 +400,7 @@ public class mainmenu : MonoBehaviour
 		}
 		if (Btnname == "quityes")
 		{
-			// Kills the process outright instead of calling Application.Quit.
-			Process.GetCurrentProcess().Kill();
+			Application.Quit();
 		}
 		// Everything below handles only the "back" button.
 		if (!(Btnname == "back"))

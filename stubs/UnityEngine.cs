@@ -348,6 +348,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// Ends the program. PlayerPrefs are written on every SetInt, so nothing is left to save.
+		/// </summary>
+		public static void Quit()
+		{
+			Environment.Exit(0);
+		}
+
+		/// <summary>
 		/// Prints the link; nothing is opened.
 		/// </summary>
 		public static void OpenURL(string url)

@@ -15,7 +15,7 @@ public class JobTests : PlayerTest
 		string[] views = Views(output);
 		Assert.StartsWith("splash", views[0]);
 		Assert.StartsWith("storyLine", views[1]);
-		Assert.StartsWith("mainmenu, timeScale 1, sound paused False, quality 0", views[2]);
+		Assert.StartsWith("mainmenu, timeScale 1, sound paused False, quality 3", views[2]);
 		Shown(views[2], "mainPanel");
 		Hidden(views[2], "modePanel");
 		Assert.Equal("CashText \"700$\"", Line(views[2], "CashText"));
@@ -127,10 +127,10 @@ public class JobTests : PlayerTest
 	[Fact]
 	public void Job08_GraphicsQuality_IsSetSavedAndAppliedOnTheNextLaunch()
 	{
-		string first = Views(Menu("show", "click mainmenu graphicsInit 2", "show"))[1];
-		Assert.EndsWith("quality 0", first.Split('\n')[0]);
-		Assert.Contains("quality2=1", Saved());
-		Assert.EndsWith("quality 0", Views(Menu("show"))[0].Split('\n')[0]);
+		string first = Views(Menu("show", "click mainmenu graphicsInit 1", "show"))[1];
+		Assert.EndsWith("quality 3", first.Split('\n')[0]);
+		Assert.Contains("quality1=1", Saved());
+		Assert.EndsWith("quality 3", Views(Menu("show"))[0].Split('\n')[0]);
 		Save("");
 		Assert.EndsWith("quality 5", Views(Menu("show"))[0].Split('\n')[0]);
 	}
@@ -183,13 +183,13 @@ public class JobTests : PlayerTest
 	[Fact]
 	public void Job13_Pause_StopsTimeThenResumes()
 	{
-		string output = Mission(0, 1, "click GameManager Pause", "wait 1", "show", "click GameManager Pause", "show");
+		string output = Mission(0, 1, "click GameManager Pause", "wait 1", "show", "click GameManager Pause", "wait 1", "show");
 		string[] views = Views(output);
 		Assert.StartsWith("gameplay, timeScale 0", views[0]);
 		Shown(views[0], "PausePanel");
 		Assert.StartsWith("gameplay, timeScale 1", views[1]);
 		Hidden(views[1], "PausePanel");
-		Assert.DoesNotContain("pause_ads", output);
+		Assert.Contains("ads: pause_ads\nads: RequestBanner\n== gameplay, timeScale 0", output);
 		Assert.EndsWith("ads: HideBanner\n", views[0]);
 	}
 
