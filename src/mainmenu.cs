@@ -1,6 +1,4 @@
-using System;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -591,25 +589,25 @@ public class mainmenu : MonoBehaviour
 	/// </summary>
 	public void LetsKill()
 	{
-		// The int overload excludes the maximum, so num is 1 to 5.
-		int num = UnityEngine.Random.Range(1, 6);
-		if (num == 1)
+		// The int overload excludes the maximum, so tip is 1 to 5.
+		int tip = Random.Range(1, 6);
+		if (tip == 1)
 		{
 			loadingText.text = ls1;
 		}
-		if (num == 2)
+		if (tip == 2)
 		{
 			loadingText.text = ls2;
 		}
-		if (num == 3)
+		if (tip == 3)
 		{
 			loadingText.text = ls3;
 		}
-		if (num == 4)
+		if (tip == 4)
 		{
 			loadingText.text = ls4;
 		}
-		if (num == 5)
+		if (tip == 5)
 		{
 			loadingText.text = ls5;
 		}
