@@ -638,7 +638,7 @@ public class GameManager : MonoBehaviour
 	/// <summary>
 	/// WaitForSeconds uses scaled time, so the 3 s delay stops while paused.
 	/// </summary>
-	public System.Collections.IEnumerator showPanel ()
+	public IEnumerator showPanel ()
 	{
 			yield return new WaitForSeconds(3);
 			completePanel.SetActive(true);
@@ -686,7 +686,6 @@ public class GameManager : MonoBehaviour
 			// The sniper save block is chosen by level range 11–20, not by the sniper flag as the
 			// other blocks are.
 			if (global::mainmenu.LeveltoLoad >=11 && global::mainmenu.LeveltoLoad <= 20) {
-				int i = global::mainmenu.LeveltoLoad-10;
 				if (global::mainmenu.LeveltoLoad == 11) {
 				PlayerPrefs.SetInt ("levelsniper1",1);
 				}
@@ -719,7 +718,6 @@ public class GameManager : MonoBehaviour
 				}
 			}
 			if (global::mainmenu.Breach) {
-				int i= global::mainmenu.LeveltoLoad - 20;
 				if (global::mainmenu.LeveltoLoad == 21) {
 				PlayerPrefs.SetInt ("levelbreach1",1);
 				print ("breach");
@@ -764,11 +762,11 @@ public class GameManager : MonoBehaviour
 		_ads_manager.Instance.RequestBanner();
 	}
 
-	public System.Collections.IEnumerator fadePanelFalse()
+	public IEnumerator fadePanelFalse()
 	{
 			// Also scaled time: pausing during the intro holds the fade panel longer.
 			yield return new WaitForSeconds(15);
-			FadePanel.transform.GetChild(0).transform.gameObject.SetActive(false);
+			FadePanel.transform.GetChild(0).gameObject.SetActive(false);
 			FadePanel.SetActive(false);
 		infoPanel.SetActive(true);
 			InfoText.text = "You have been Crashed on the Gates of City, Surve Alone against Mullah\'s Boys  ";
