@@ -24,7 +24,7 @@ public class LevelLockUnlock : MonoBehaviour
         // unsaved levels stay locked. Only the value exactly 1 unlocks a level.
         if (PlayerPrefs.GetInt("levelassault1") == 1) {
             as1.GetComponent<Button> ().interactable = true; 
-        ;}
+        }
         if (PlayerPrefs.GetInt("levelassault2") == 1)
         { as2.GetComponent<Button>().interactable = true; }
         if (PlayerPrefs.GetInt("levelassault3") == 1)

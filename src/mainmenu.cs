@@ -192,9 +192,6 @@ public class mainmenu : MonoBehaviour
 
 	private bool rewardonce;
 
-	/// <summary>
-	/// Unity serializes this private field by default, which keeps it out of the Inspector.
-	/// </summary>
 	private int assaultLevelUnlocking;
 
 	private void Start()
@@ -401,7 +398,7 @@ public class mainmenu : MonoBehaviour
 			Application.Quit();
 		}
 		// Everything below handles only the "back" button.
-		if (!(Btnname == "back"))
+		if (Btnname != "back")
 		{
 			return;
 		}
@@ -795,15 +792,14 @@ public class mainmenu : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The argument is overwritten, so the equipped gun is always the one shown in the carousel.
+	/// The argument is ignored; the equipped gun is always the one shown in the carousel.
 	/// </summary>
 	public void selectGunAssault(int index_ag)
 	{
 		playerGuns.SetActive(value: false);
 		assaultItems.SetActive(value: false);
 		shoppanel.SetActive(value: true);
-		index_ag = index;
-		assaultGunno = index_ag;
+		assaultGunno = index;
 	}
 
 	/// <summary>
@@ -897,8 +893,7 @@ public class mainmenu : MonoBehaviour
 		sniperGuns.SetActive(value: false);
 		sniperItems.SetActive(value: false);
 		shoppanel.SetActive(value: true);
-		index_sg = indexSnip;
-		sniperGunno = index_sg;
+		sniperGunno = indexSnip;
 	}
 
 	/// <summary>
@@ -992,7 +987,6 @@ public class mainmenu : MonoBehaviour
 		breachGuns.SetActive(value: false);
 		BreachItems.SetActive(value: false);
 		shoppanel.SetActive(value: true);
-		index_bg = indexbreach;
-		breachGunno = index_bg;
+		breachGunno = indexbreach;
 	}
 }
